@@ -37,11 +37,13 @@ public static class Commands
 			Host.TriggerExit(Find(words[1]), Find(words[2]));
 			break;
 		case "show":
-			if (words.Length == 1)
-				foreach (Transform shown in Object.FindObjectsOfType<Transform>())
-					Console.WriteLine(Describe(shown.gameObject));
+			GameObject named = words.Length > 1 ? GameObject.Find(words[1]) : null;
+			if (words.Length > 1 && !named)
+				Console.WriteLine(words[1] + ": not active");
 			else
-				Console.WriteLine(GameObject.Find(words[1]) ? Describe(GameObject.Find(words[1])) : words[1] + ": not active");
+				foreach (Transform shown in Object.FindObjectsOfType<Transform>())
+					if (words.Length == 1 || Depth(shown, named.transform) >= 0)
+						Console.WriteLine(new string(' ', words.Length == 1 ? 0 : 2 * Depth(shown, named.transform)) + Describe(shown.gameObject));
 			break;
 		case "prefs":
 			if (File.Exists("PlayerPrefs.txt"))
@@ -70,6 +72,15 @@ public static class Commands
 		MethodInfo method = type.GetMethod(parts[1], BindingFlags.Instance | BindingFlags.Public) ?? throw new ArgumentException("no public method " + words[0]);
 		object[] args = words.Length < 2 ? null : new object[] { int.TryParse(words[1], out int number) ? number : words[1] };
 		method.Invoke(target, args);
+	}
+
+	/// <summary>How far below top the part is; -1 when it is not within top.</summary>
+	static int Depth(Transform part, Transform top)
+	{
+		for (int depth = 0; part != null; depth++, part = part.parent)
+			if (part == top)
+				return depth;
+		return -1;
 	}
 
 	static string Describe(GameObject obj)

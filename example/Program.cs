@@ -9,6 +9,7 @@ public static class Program
 	{
 		Scenes.Register(args.Length > 0 && args[0] == "MenuMonster" ? typeof(MenuMonster) : typeof(Menu));
 		Host.LoadScene("Menu");
+		Host.Frame();
 		string line;
 		while (!Host.quitCalled && (line = Console.ReadLine()) != null)
 		{

@@ -22,16 +22,18 @@ public abstract class Play
 		Console.SetOut(log);
 	}
 
+	/// <summary>Loads the scene and runs its first frame, as the example does.</summary>
 	protected static void Start(Type menu, string scene = "Menu")
 	{
 		Scenes.Register(menu);
 		Host.LoadScene(scene);
+		Host.Frame();
 	}
 
-	/// <summary>The race scene, after its intro camera's StartGame.</summary>
-	protected static void Race()
+	/// <summary>The race scene, after its intro camera's StartGame; Home leads to the given menu.</summary>
+	protected static void Race(Type menu = null)
 	{
-		Start(typeof(Menu), "InGame");
+		Start(menu ?? typeof(Menu), "InGame");
 		Run("wait 0.1", "PathCamera.StartGame");
 	}
 
@@ -45,5 +47,6 @@ public abstract class Play
 	protected static string Text(string name) => GameObject.Find(name).GetComponent<Text>().text;
 	protected static Vector3 Place(string name) => GameObject.Find(name).transform.localPosition;
 	protected static string Trigger(string name) => GameObject.Find(name).GetComponent<Animator>().lastTrigger;
+	protected static float Z(string name) => Place(name).z;
 	protected static int Count(string name) => Object.FindObjectsOfType<Transform>().Count(t => t.name == name);
 }
