@@ -38,7 +38,7 @@ public class JInApp : MonoBehaviour {
 
 	/// <summary>
 	/// Every product number, coin packs included, calls NoAdsPurchasedSucc; numbers outside 1 to 4
-	/// do nothing.
+	/// do nothing. With a Menu in the scene, 2 also unlocks all vehicles and 3 and 4 add coins.
 	/// </summary>
 	public void OnCallBackPurchased(int ItemNo)
 	{
@@ -53,14 +53,20 @@ public class JInApp : MonoBehaviour {
 		case 2:
 			if(JAdController.instance)
 				JAdController.instance.NoAdsPurchasedSucc();
+			if(FindObjectOfType<Menu>())
+				FindObjectOfType<Menu>().CallBackUnlockAllVehiclePurchased();
 		break;
 		case 3:
 			if(JAdController.instance)
 				JAdController.instance.NoAdsPurchasedSucc();
+			if(FindObjectOfType<Menu>())
+				FindObjectOfType<Menu>().CallBackPurchasedCoins();
 		break;
 		case 4:
 			if(JAdController.instance)
 				JAdController.instance.NoAdsPurchasedSucc();
+			if(FindObjectOfType<Menu>())
+				FindObjectOfType<Menu>().CallBackPurchasedCoins();
 		break;
 		}		
 	}

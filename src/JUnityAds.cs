@@ -85,13 +85,15 @@ public class JUnityAds : MonoBehaviour{
 	void GiveSomeReward()
 	{
 		// Only a finished video started through GiveRewards pays out; GameManager takes priority
-		// over MenuMonster.
+		// over MenuMonster, and MenuMonster over Menu.
 		if(isRewarded)
 		{
 			if(FindObjectOfType<GameManager>())
 				FindObjectOfType<GameManager>().CallBackVideo();	
 			else if(FindObjectOfType<MenuMonster>())
 				FindObjectOfType<MenuMonster>().OnCallBackVideo();
+			else if(FindObjectOfType<Menu>())
+				FindObjectOfType<Menu>().CallByVideo();
 		}
 	}
 }

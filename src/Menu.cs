@@ -388,11 +388,16 @@ public class Menu:MonoBehaviour {
         // rewardFor records which reward the following external callback (CallByVideo or
         // CallByShare) should grant.
         rewardFor = "UnlockLevel";
-
+        if (JFacebook.instance) {
+            JFacebook.instance.PostMsg();
+        }
     }
     public void OnShareToGet200(){
         OnClick();
         rewardFor = "Get200";
+        if (JFacebook.instance) {
+            JFacebook.instance.PostMsg();
+        }
     }
     public void OnClaim(){
         OnClick();
@@ -402,12 +407,16 @@ public class Menu:MonoBehaviour {
     public void OnWatchToGet200(){
         OnClick();
         rewardFor = "Get200";
-
+        if (JUnityAds.instance) {
+            JUnityAds.instance.GiveRewards();
+        }
     }
     public void OnVideoForUnlock(){
         OnClick();
         rewardFor = "UnlockLevel";
-
+        if (JUnityAds.instance) {
+            JUnityAds.instance.GiveRewards();
+        }
     }
 
     public void OnRateToGet200(){
@@ -415,6 +424,8 @@ public class Menu:MonoBehaviour {
 
         Debug.Log("IsrateStarted");
         rewardFor = "Get200";
+        Application.OpenURL("market://details?id=com.example.sampleapp");
+        CallByRate();
     }
     public void CallByRate(){
         // Rating grants no coins here. It only closes the exit page if that page is open.
@@ -796,15 +807,25 @@ public class Menu:MonoBehaviour {
 	}
 
     public void OnMoreGame(){
+        if (JAdsHandler.instance) {
+            JAdsHandler.instance.ShowMoreGame();
+        }
     }
 
     void ShowCBigAd(){
-    
-    
+        if (JAdsHandler.instance) {
+            JAdsHandler.instance.ShowCBigAds();
+        }
     }
     public void OnLeaderBoard(){
+        if (JGameServices.instance) {
+            JGameServices.instance.showLeaderBoard();
+        }
     }
     public void OnAchievements(){
+        if (JGameServices.instance) {
+            JGameServices.instance.showAchievementsUI();
+        }
     }
 
     void ShowAdvanceAd(){
@@ -821,44 +842,60 @@ public class Menu:MonoBehaviour {
 
     IEnumerator ShowAd(string at,float xval,float yval){
         // The delay is a random time between xval and yval seconds. For example, 1.45 to 1.65
-        // gives about 1.5 s.
+        // gives about 1.5 s. Then the ad placement named by at shows, if a JAdController exists.
         float randTime = UnityEngine.Random.Range(xval, yval);
         yield return new WaitForSeconds(randTime);
-    
-
+        if (FindObjectOfType<JAdController>()) {
+            FindObjectOfType<JAdController>().ShowAd(at);
+        }
     }
     void SendDataToGoogle(){
     }
 
     void ShowGPlus(){
+        if (JAdController.instance) {
+            JAdController.instance.ShowGPlus();
+            JAdController.instance.ChangePositionToDefaultGplus();
+        }
     }
     void HideGPlus(){
+        if (JAdController.instance) {
+            JAdController.instance.HideGPlus();
+        }
     }
 
     void ShowBanner(){
+        if (JAdController.instance) {
+            JAdController.instance.ShowBanner();
+        }
     }
 
     void HideBanner(){
-    
+        if (JAdController.instance) {
+            JAdController.instance.HideBanner();
+        }
     }
     public void OnNoAds(){
-    
-    
+        JInApp.instance.PurchaseItem(1);
     }
 
     public void OnUnlockVechiclePurchase(){
-
+        JInApp.instance.PurchaseItem(2);
     }
     public void OnCoinsPurchase(){
-
+        JInApp.instance.PurchaseItem(3);
     }
     public void CallBackUnlockAllVehiclePurchased(){
-
-
+        for (int i = 1; i < 6; i++) {
+            GameData.UnLockVehicle(i);
+        }
+        CheckDetail();
+        ShowOnSuccUlockVehInAppMsg();
     }
     public void CallBackPurchasedCoins(){
-        
-    
+        GameData.SetCoins(GameData.GetCoins() + 5000);
+        UpdateCurrency();
+        ShowOnSuccCoinInAppMsg();
     }
 
     public void ShowOnSuccCoinInAppMsg(){

@@ -19,6 +19,7 @@ public class MenuJobs : Play
 		Assert.Equal("3/48", Text("starsTxt"));
 		Assert.Equal(0f, Place("title").x);
 		Assert.Equal("Menu", Trigger("camAnim"));
+		Assert.Contains("big ad shown", log.ToString());
 	}
 
 	[Fact]
