@@ -16,7 +16,7 @@ public static class Scenes
 		"unLockPanel", "loadPanel", "succUnlockLevelPanelByVideo", "succUnlockLevelPanelByShare", "succ200CoinsPanelByVideo",
 		"succ200CoinsPanelByShare", "ExitPage", "noCoinsPanel", "vehicleUnlockPanel", "onPurchaseInAppCoinsPanel",
 		"onPurchaseInAppUlockVehPanel", "FeedBackUsTxt_Exit", "tapToPlay", "fade_Settings", "fade_Store", "exitPage",
-		"loadingObj", "page_fadeObj", "levelCompletePanel", "levelFailedPanel" };
+		"loadingObj", "page_fadeObj" };
 
 	/// <summary>Off-screen places the menus' tweens slide in from.</summary>
 	static readonly Dictionary<string, Vector3> startPlaces = new Dictionary<string, Vector3> {

@@ -86,12 +86,12 @@ namespace UnityEngine
 
 	public class Collision
 	{
-		public GameObject gameObject { get; private set; }
-		public Transform transform { get { return gameObject.transform; } }
+		readonly GameObject other;
+		public Transform transform { get { return other.transform; } }
 
 		internal Collision(GameObject other)
 		{
-			gameObject = other;
+			this.other = other;
 		}
 	}
 
@@ -139,6 +139,6 @@ namespace UnityEngine
 
 	public struct Quaternion
 	{
-		public float x, y, z, w;
+		public float x, y, z;
 	}
 }

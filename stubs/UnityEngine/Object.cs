@@ -1,6 +1,5 @@
 // Stand-in of UnityEngine.Object, GameObject and the component base classes: plain in-memory
 // objects with Unity's lifetime rules (Awake, Start, Update are sent by Host), no rendering.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -28,7 +27,6 @@ namespace UnityEngine
 		{
 			GameObject copy = ((GameObject)original).CloneTree(null);
 			copy.name = original.name + "(Clone)";
-			copy.inScene = true;
 			copy.activeSelf = true;
 			copy.Wake();
 			return copy;
@@ -52,8 +50,7 @@ namespace UnityEngine
 
 		public static void DontDestroyOnLoad(Object obj)
 		{
-			GameObject gameObject = obj as GameObject ?? ((Component)obj).gameObject;
-			gameObject.kept = true;
+			((GameObject)obj).kept = true;
 		}
 
 		public static T FindObjectOfType<T>() where T : Object
