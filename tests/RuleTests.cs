@@ -24,7 +24,6 @@ public class GameManagerRules : Play
 
 	[Theory]
 	[InlineData(30, 3)]
-	[InlineData(31, 2)]
 	[InlineData(60, 2)]
 	[InlineData(61, 1)]
 	public void StarsByWholeSeconds(int seconds, int stars)

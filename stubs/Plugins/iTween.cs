@@ -64,7 +64,7 @@ public class iTween : MonoBehaviour
 		{
 			if (kind == "rotate")
 			{
-				Quaternion rotation = IsLocal() ? transform.localRotation : transform.rotation;
+				Quaternion rotation = transform.localRotation;
 				return new Vector3(rotation.x, rotation.y, rotation.z);
 			}
 			return IsLocal() ? transform.localPosition : transform.position;
