@@ -126,9 +126,9 @@ public class Menu:MonoBehaviour {
     void UpdateCurrency(){
         coinsTxt.text = GameData.GetCoins()+ "";
         int totalStar = 0;
-        // This sums stars for levels 1 to 15 only. The result is shown against a fixed total of
+        // This sums stars for levels 1 to 16. The result is shown against a fixed total of
         // 48.
-        for (int i = 1; i < 16; i++) {
+        for (int i = 1; i <= 16; i++) {
             totalStar += GameData.GetCurrentLevelStar(i);
         }
         if (totalStar >= 20) {

@@ -13,10 +13,11 @@ public class MenuJobs : Play
 	{
 		GameData.SetCoins(50);
 		GameData.SetCurrentLevelStar(2, 3);
+		GameData.SetCurrentLevelStar(16, 2);
 		Start(typeof(Menu));
 		Run("wait 4");
 		Assert.Equal("50", Text("coinsTxt"));
-		Assert.Equal("3/48", Text("starsTxt"));
+		Assert.Equal("5/48", Text("starsTxt"));
 		Assert.Equal(0f, Place("title").x);
 		Assert.Equal("Menu", Trigger("camAnim"));
 		Assert.Contains("big ad shown", log.ToString());
