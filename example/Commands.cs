@@ -86,6 +86,9 @@ public static class Commands
 	static string Describe(GameObject obj)
 	{
 		string text = obj.name + " " + obj.transform.localPosition;
+		Vector3 angles = obj.transform.localEulerAngles;
+		if (angles.x != 0 || angles.y != 0 || angles.z != 0)
+			text += " rotation " + angles;
 		foreach (Component component in obj.GetComponents<Component>().Where(c => !(c is Transform)))
 		{
 			text += " | " + component.GetType().Name;

@@ -113,6 +113,9 @@ public static class Scenes
 		GameObject menuObj = Make(menuType.Name, null, false);
 		Component menu = Add(menuObj, menuType);
 		Fill(menu);
+		// The garage camera's view, as the scene file sets it.
+		if (menu is Menu garageMenu)
+			garageMenu.garageCam.transform.localEulerAngles = new Vector3(15, 200, 0);
 		for (int levelNo = 1; levelNo <= 16; levelNo++)
 		{
 			GameObject parent = menu is Menu garage ? garage.Levelsets[(levelNo + 3) / 4] : ((MenuMonster)menu).contentScorller.gameObject;

@@ -46,7 +46,7 @@ public class GameManager : MonoBehaviour {
 
 	/// <summary>
 	/// The level is complete when every active ParkingController's part is parked. It may come
-	/// twice on one shift; only the first completes.
+	/// again after the level is over; then it changes nothing.
 	/// </summary>
 	public void OnParkGear(){
 		if(isOver)

@@ -84,9 +84,6 @@ public class GearManager : MonoBehaviour {
 		iTween.MoveTo (gearObj.gameObject, iTween.Hash("x",pointD.transform.localPosition.x,"y", pointD.transform.localPosition.y, "islocal",true, "time",0.15f, "delay",0.0f, "easetype", "bounce","onComplete","OnParkPadal","oncompletetarget", this.gameObject));
 		currentPoint="D";
 		gearisIn=1;
-		// This runs before the chained OnParkPadal, which calls OnParkGear again, so GameManager
-		// receives it twice on an R to P shift.
-		GameM.OnParkGear();
 	}
 	
 	void OnClick(){

@@ -59,10 +59,9 @@ public class Menu:MonoBehaviour {
     public GameObject garageObj;
     /// <summary>
     /// Index 0 is a placeholder; vehicles run from 1 to 5, the range OnNextVehicle and OnPreVehicle
-    /// keep. This array holds one more entry than the stat arrays, so index 6 has a price but no
-    /// stats.
+    /// keep.
     /// </summary>
-    public int[] price = new int[7]{ 0, 0, 1000, 2000, 3000, 4000, 5000 };
+    public int[] price = new int[6]{ 0, 1000, 2000, 3000, 4000, 5000 };
     /// <summary>
     /// The stat arrays are read with curretVehicleIndex, so each needs at least six entries. The
     /// values feed Image.fillAmount, which expects 0 to 1.
@@ -212,7 +211,7 @@ public class Menu:MonoBehaviour {
         camAnim.gameObject.transform.parent = garageCam.transform.parent.transform;
 
         iTween.MoveTo(camAnim.gameObject, iTween.Hash("x", garageCam.transform.localPosition.x, "y", garageCam.transform.localPosition.y, "z", garageCam.transform.localPosition.z, "islocal", true, "time", 2, "delay", 0, "easetype", "bounce"));
-        iTween.RotateTo(camAnim.gameObject, iTween.Hash("x", garageCam.transform.localRotation.x, "y", garageCam.transform.localRotation.y, "z", garageCam.transform.localRotation.z, "islocal", true, "time", 2, "delay", 0, "easetype", "bounce"));
+        iTween.RotateTo(camAnim.gameObject, iTween.Hash("x", garageCam.transform.localEulerAngles.x, "y", garageCam.transform.localEulerAngles.y, "z", garageCam.transform.localEulerAngles.z, "islocal", true, "time", 2, "delay", 0, "easetype", "bounce"));
 
 
     }
@@ -595,8 +594,7 @@ public class Menu:MonoBehaviour {
     }
 
     public void OnPurchase(){
-        // The check uses >=, so an exact balance is enough. Vehicles 0 and 1 cost 0, so they
-        // always pass.
+        // The check uses >=, so an exact balance is enough.
         if (GameData.GetCoins() >= price[curretVehicleIndex]) {
             GameData.SetCoins(GameData.GetCoins() - price[curretVehicleIndex]);
             GameData.UnLockVehicle(curretVehicleIndex);

@@ -34,7 +34,7 @@ public class MenuMonster : MonoBehaviour
 	/// Vehicles use indices 1 to 5 and index 0 is never read. Each of these arrays must keep an
 	/// entry at every index from 1 to 5.
 	/// </summary>
-	private int[] 					price = new int[]{0,0,1000,2000,3000,4000,5000};
+	private int[] 					price = new int[]{0,1000,2000,3000,4000,5000};
 	private float[] 				speed = new float[]{0,0.4f,0.6f,0.75f,0.8f,0.9f};
 	private float[] 				brake = new float[]{0,0.9f,0.7f,0.5f,0.65f,0.8f};
 	private float[] 				handling = new float[]{0,0.6f,0.4f,0.8f,0.6f,0.7f};
@@ -620,6 +620,7 @@ public class MenuMonster : MonoBehaviour
 		if(focus && rewardType=="Coins2000FB" && Time.time > (appilcationOutTime+6))
 		{
 			GameData.SetCoins(GameData.GetCoins() + 2000);
+			UpdateCurrency();
 			AnimateIn(page_successfullyGetCurrency);
 			rewardType=string.Empty;
 		}
@@ -669,6 +670,7 @@ public class MenuMonster : MonoBehaviour
 			// sixth video pays. Both types share the one counter.
 			if (watchedIndex >= 3) {
 				GameData.SetCoins (GameData.GetCoins () + 1000);
+				UpdateCurrency();
 				rewardType = string.Empty;
 				watchedIndex = 0;
 			} else {
@@ -684,6 +686,7 @@ public class MenuMonster : MonoBehaviour
 		case "Coins2000":
 			if (watchedIndex >= 5) {
 				GameData.SetCoins (GameData.GetCoins () + 2000);
+				UpdateCurrency();
 				rewardType = string.Empty;
 				watchedIndex = 0;
 			} else {

@@ -69,12 +69,12 @@ public class MenuMonsterJobs : Play
 	[Fact]
 	public void VehiclesUnlockBySignInOrCoinsAndASecondSignInChangesNothing()
 	{
-		GameData.SetCoins(3000);
+		GameData.SetCoins(4000);
 		Start(typeof(MenuMonster));
 		Run("wait 0.3", "MenuMonster.OnLevelSelection 1", "wait 0.3");
 		Assert.True(Shown("playButton_PS") && !Shown("prePlayerButton"));
 		Run("MenuMonster.OnNextPlayer");
-		Assert.Equal("1000", Text("priceText"));
+		Assert.Equal("2000", Text("priceText"));
 		Assert.True(Shown("signInWithGoogle") && !Shown("buyButton_PS"));
 		Run("MenuMonster.OnSignToGoogleUnlock");
 		Assert.True(Shown("playButton_PS") && GameData.IsVehicleUnlock(2));

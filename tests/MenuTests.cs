@@ -34,14 +34,15 @@ public class MenuJobs : Play
 	}
 
 	[Fact]
-	public void GarageShowsEachVehicleAndHidesTheArrowsAtTheEnds()
+	public void GarageTurnsTheCameraShowsEachVehicleAndHidesTheArrowsAtTheEnds()
 	{
 		Start(typeof(Menu));
-		Run("Menu.OnMenuPlay", "wait 1");
-		Assert.Equal("0", Text("priceText"));
+		Run("Menu.OnMenuPlay", "wait 4");
+		Assert.Equal(GameObject.Find("garageCam").transform.localEulerAngles.ToString(), GameObject.Find("camAnim").transform.localEulerAngles.ToString());
+		Assert.Equal("1000", Text("priceText"));
 		Assert.False(Shown("backVehicle"));
 		Run("Menu.OnNextVehicle", "Menu.OnNextVehicle", "Menu.OnNextVehicle", "Menu.OnNextVehicle", "Menu.OnNextVehicle");
-		Assert.Equal("4000", Text("priceText"));
+		Assert.Equal("5000", Text("priceText"));
 		Assert.Equal("Top Speed: 40mph", Text("topSpeedTxt"));
 		Assert.Equal(0.9f, GameObject.Find("speedBar").GetComponent<Image>().fillAmount);
 		Assert.True(Shown("cars5") && !Shown("cars4") && !Shown("nextVehicle") && Shown("backVehicle"));
@@ -50,7 +51,7 @@ public class MenuJobs : Play
 	[Fact]
 	public void BuyingAVehicleTakesCoinsAndTooFewOpenTheCoinsTab()
 	{
-		GameData.SetCoins(1000);
+		GameData.SetCoins(2000);
 		Start(typeof(Menu));
 		Run("Menu.OnMenuPlay", "wait 1", "Menu.OnNextVehicle", "Menu.OnPurchase");
 		Assert.True(GameData.IsVehicleUnlock(2) && Shown("vehicleUnlockPanel") && Shown("vehiclePurchasedSymbol"));

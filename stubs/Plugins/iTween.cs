@@ -63,22 +63,13 @@ public class iTween : MonoBehaviour
 		get
 		{
 			if (kind == "rotate")
-			{
-				Quaternion rotation = transform.localRotation;
-				return new Vector3(rotation.x, rotation.y, rotation.z);
-			}
+				return transform.localEulerAngles;
 			return IsLocal() ? transform.localPosition : transform.position;
 		}
 		set
 		{
 			if (kind == "rotate")
-			{
-				Quaternion rotation = transform.localRotation;
-				rotation.x = value.x;
-				rotation.y = value.y;
-				rotation.z = value.z;
-				transform.localRotation = rotation;
-			}
+				transform.localEulerAngles = value;
 			else if (IsLocal())
 				transform.localPosition = value;
 			else

@@ -1,6 +1,7 @@
 // Stand-in of Unity's built-in components and value types: Transform (world position is the
-// parent's plus the local one; rotation is data only), RectTransform, Camera, Animator,
-// AudioSource, Collider, Collision, Sprite, Vector2, Vector3, Quaternion.
+// parent's plus the local one; rotation is local only), RectTransform, Camera, Animator,
+// AudioSource, Collider, Collision, Sprite, Vector2, Vector3, Quaternion (with Euler angles).
+using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -14,6 +15,7 @@ namespace UnityEngine
 		public Quaternion localRotation;
 
 		public Quaternion rotation { get { return localRotation; } set { localRotation = value; } }
+		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 
 		public Vector3 position
 		{
@@ -139,6 +141,33 @@ namespace UnityEngine
 
 	public struct Quaternion
 	{
-		public float x, y, z;
+		public float x, y, z, w;
+
+		/// <summary>Degrees about z, then x, then y, as Unity applies them.</summary>
+		public static Quaternion Euler(Vector3 angles)
+		{
+			double hx = angles.x * Math.PI / 360, hy = angles.y * Math.PI / 360, hz = angles.z * Math.PI / 360;
+			double cx = Math.Cos(hx), sx = Math.Sin(hx), cy = Math.Cos(hy), sy = Math.Sin(hy), cz = Math.Cos(hz), sz = Math.Sin(hz);
+			return new Quaternion {
+				x = (float)(cy * sx * cz + sy * cx * sz), y = (float)(sy * cx * cz - cy * sx * sz),
+				z = (float)(cy * cx * sz - sy * sx * cz), w = (float)(cy * cx * cz + sy * sx * sz) };
+		}
+
+		/// <summary>The Euler angles in degrees from 0 to 360.</summary>
+		public Vector3 eulerAngles
+		{
+			get
+			{
+				double ax = Math.Asin(Math.Max(-1, Math.Min(1, 2 * (w * x - y * z))));
+				double ay = Math.Atan2(2 * (x * z + w * y), 1 - 2 * (x * x + y * y));
+				double az = Math.Atan2(2 * (x * y + w * z), 1 - 2 * (x * x + z * z));
+				return new Vector3(Degrees(ax), Degrees(ay), Degrees(az));
+			}
+		}
+
+		static float Degrees(double radians)
+		{
+			return (float)((radians * 180 / Math.PI + 360) % 360);
+		}
 	}
 }
