@@ -838,10 +838,11 @@ public class Menu:MonoBehaviour {
         countSBig++;
     }
 
-    IEnumerator ShowAd(string at,float xval,float yval){
-        // The delay is a random time between xval and yval seconds. For example, 1.45 to 1.65
-        // gives about 1.5 s. Then the ad placement named by at shows, if a JAdController exists.
-        float randTime = UnityEngine.Random.Range(xval, yval);
+    IEnumerator ShowAd(string at,float minDelay,float maxDelay){
+        // The delay is a random time between minDelay and maxDelay seconds. For example, 1.45 to
+        // 1.65 gives about 1.5 s. Then the ad placement named by at shows, if a JAdController
+        // exists.
+        float randTime = UnityEngine.Random.Range(minDelay, maxDelay);
         yield return new WaitForSeconds(randTime);
         if (FindObjectOfType<JAdController>()) {
             FindObjectOfType<JAdController>().ShowAd(at);

@@ -651,10 +651,10 @@ public class MenuMonster : MonoBehaviour
 			// Every level button re-checks its lock state so the newly unlocked level shows as
 			// open without reloading.
 			GameData.UnlockLevel(currentLevelClicked);
-			LevelButtons[] lb=FindObjectsOfType<LevelButtons>();
-			foreach(LevelButtons temp in lb)
+			LevelButtons[] levelButtons=FindObjectsOfType<LevelButtons>();
+			foreach(LevelButtons oneButton in levelButtons)
 			{
-				temp.CheckLock();
+				oneButton.CheckLock();
 			}
 			AnimateIn(page_successfullyUnlockLevel);
 			break;
@@ -768,11 +768,11 @@ public class MenuMonster : MonoBehaviour
 		countSBig++;
 	}
 
-	IEnumerator ShowAd (string at, float xval, float yval)
+	IEnumerator ShowAd (string at, float minDelay, float maxDelay)
 	{
-		// Waits a random time between xval and yval seconds, then shows the ad placement named by
-		// at, if a JAdController exists.
-		yield return new WaitForSeconds (Random.Range (xval, yval));
+		// Waits a random time between minDelay and maxDelay seconds, then shows the ad placement
+		// named by at, if a JAdController exists.
+		yield return new WaitForSeconds (Random.Range (minDelay, maxDelay));
 		if (FindObjectOfType<JAdController> ()) {
 			FindObjectOfType<JAdController> ().ShowAd (at);
 		}
