@@ -842,8 +842,7 @@ public class Menu:MonoBehaviour {
         // The delay is a random time between minDelay and maxDelay seconds. For example, 1.45 to
         // 1.65 gives about 1.5 s. Then the ad placement named by at shows, if a JAdController
         // exists.
-        float randTime = UnityEngine.Random.Range(minDelay, maxDelay);
-        yield return new WaitForSeconds(randTime);
+        yield return new WaitForSeconds(UnityEngine.Random.Range(minDelay, maxDelay));
         if (FindObjectOfType<JAdController>()) {
             FindObjectOfType<JAdController>().ShowAd(at);
         }
